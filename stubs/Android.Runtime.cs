@@ -92,13 +92,13 @@ namespace Android.Runtime
 
 		/// <summary>Makes a Java hash set: a Java.Lang.Object element is its Java object, an int a java/lang/Integer.</summary>
 		public static IntPtr ToLocalJniHandle(IEnumerable? items)
-			=> items == null ? IntPtr.Zero : ObjectSpace.NewObject("java/util/HashSet", new HashSet<JObject?>(items.Cast<object?>().Select(ToJava)));
+			=> items == null ? IntPtr.Zero : ObjectSpace.NewRef(JavaSide.HashSet(items.Cast<object?>().Select(ToJava)));
 
 		protected static JObject? ToJava(object? item) => item switch
 		{
 			null => null,
 			Java.Lang.Object peer => ObjectSpace.Get<JObject>(peer.Handle),
-			int value => new JObject(ObjectSpace.Class("java/lang/Integer"), value),
+			int value => JavaSide.Integer(value),
 			_ => throw new ArgumentException($"{item.GetType()} has no Java form"),
 		};
 	}

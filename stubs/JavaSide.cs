@@ -25,10 +25,11 @@ namespace Java.Interop
 
 		static JObject Argument(object?[] args) => (JObject?)args[0] ?? throw new System.NullReferenceException("Null argument");
 
-		static JObject Integer(int value) => new(ObjectSpace.Class("java/lang/Integer"), value);
+		internal static JObject Integer(int value) => new(ObjectSpace.Class("java/lang/Integer"), value);
 
-		static object? Init(JObject builder, IEnumerable<JObject?> ids)
-			=> builder.Value = new AppBarState { TopLevelDestinations = new JObject(ObjectSpace.Class("java/util/HashSet"), new HashSet<JObject?>(ids)) };
+		internal static JObject HashSet(IEnumerable<JObject?> elements) => new(ObjectSpace.Class("java/util/HashSet"), new HashSet<JObject?>(elements));
+
+		static object? Init(JObject builder, IEnumerable<JObject?> ids) => builder.Value = new AppBarState { TopLevelDestinations = HashSet(ids) };
 
 		static int MenuItemId(JObject menu, int index)
 			=> (int)ObjectSpace.Call((JObject?)ObjectSpace.Call(menu, "getItem.(I)Landroid/view/MenuItem;", index), "getItemId.()I")!;

@@ -135,7 +135,10 @@ namespace Java.Interop
 					interfaces.Add(register.Name);
 					foreach (var method in managedInterface.GetMethods())
 						if (method.GetCustomAttribute<RegisterAttribute>() is { Connector: { } connector } member && connector.Contains(':'))
-							members.Add((member.Name + "." + member.Signature, (self, args) => CallHandler(connector, self)));
+						{
+							var handler = new Lazy<Delegate>(() => Handler(connector));
+							members.Add((member.Name + "." + member.Signature, (self, args) => CallHandler(handler.Value, self)));
+						}
 				}
 				javaClass = DefineClass(name, ManagedClass(type.BaseType!).Name, interfaces.ToArray(), members.ToArray());
 			}
@@ -143,12 +146,16 @@ namespace Java.Interop
 			return javaClass;
 		}
 
-		/// <summary>Resolves "Handler:Type, Assembly" ('/' marks a nested type) and calls its callback.</summary>
-		static object? CallHandler(string connector, JObject self)
+		/// <summary>Resolves "Handler:Type, Assembly" ('/' marks a nested type) to the callback its static handler gives.</summary>
+		static Delegate Handler(string connector)
 		{
 			var parts = connector.Split(':', 2);
 			var handlerType = Type.GetType(parts[1].Replace('/', '+'), true)!;
-			var handler = (Delegate)handlerType.GetMethod(parts[0], BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)!.Invoke(null, null)!;
+			return (Delegate)handlerType.GetMethod(parts[0], BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)!.Invoke(null, null)!;
+		}
+
+		static object? CallHandler(Delegate handler, JObject self)
+		{
 			var handle = NewRef(self);
 			try
 			{
