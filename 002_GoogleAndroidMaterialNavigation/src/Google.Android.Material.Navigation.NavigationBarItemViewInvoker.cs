@@ -22,7 +22,7 @@ namespace Google.Android.Material.Navigation
 			get { return _members.ManagedPeerType; }
 		}
 
-		public NavigationBarItemViewInvoker (IntPtr @as, JniHandleOwnership bd) : base (@as, bd) {}
+		public NavigationBarItemViewInvoker (IntPtr handle, JniHandleOwnership transfer) : base (handle, transfer) {}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.google.android.material.navigation']/class[@name='NavigationBarItemView']/method[@name='getItemLayoutResId' and count(parameter)=0]"
 		protected override int ItemLayoutResId {
