@@ -89,7 +89,7 @@ namespace AndroidX.Navigation.UI
 				// from Java.Lang.Object.
 				__args[1] = new JniArgumentValue((p1 == null) ? IntPtr.Zero : ((global::Java.Lang.Object)p1).Handle);
 				__args[2] = new JniArgumentValue((p2 == null) ? IntPtr.Zero : ((global::Java.Lang.Object)p2).Handle);
-				__args[3] = new JniArgumentValue((p3 == null) ? IntPtr.Zero : ((global::Java.Lang.Object)p3).Handle);
+				__args[3] = new JniArgumentValue((p3 == null) ? IntPtr.Zero : p3.Handle);
 				// When GetType() is a managed subclass the Java object is only allocated here and
 				// its constructor runs in FinishCreateInstance, so the handle is bound between the
 				// two steps.
@@ -253,7 +253,7 @@ namespace AndroidX.Navigation.UI
 				try
 				{
 					JniArgumentValue* __args = stackalloc JniArgumentValue[1];
-					__args[0] = new JniArgumentValue((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object)p0).Handle);
+					__args[0] = new JniArgumentValue((p0 == null) ? IntPtr.Zero : p0.Handle);
 					var __r = _members.InstanceMethods.StartCreateInstance("(Landroidx/navigation/NavGraph;)V", GetType(), __args);
 					SetHandle(__r.Handle, JniHandleOwnership.TransferLocalRef);
 					_members.InstanceMethods.FinishCreateInstance("(Landroidx/navigation/NavGraph;)V", this, __args);
@@ -359,7 +359,7 @@ namespace AndroidX.Navigation.UI
 				try
 				{
 					JniArgumentValue* __args = stackalloc JniArgumentValue[1];
-					__args[0] = new JniArgumentValue((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object)p0).Handle);
+					__args[0] = new JniArgumentValue((p0 == null) ? IntPtr.Zero : p0.Handle);
 					var __rm = _members.InstanceMethods.InvokeNonvirtualObjectMethod("setDrawerLayout.(Landroidx/drawerlayout/widget/DrawerLayout;)Landroidx/navigation/ui/AppBarConfiguration$Builder;", this, __args);
 					return global::Java.Lang.Object.GetObject<AppBarConfiguration.Builder>(__rm.Handle, JniHandleOwnership.TransferLocalRef);
 				}
